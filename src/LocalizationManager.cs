@@ -13,6 +13,9 @@ public class LocalizationManager : MonoBehaviour {
 	
 	public static void AddLocalizedAsset (GameObject asset){
 		
+		// Drops assets destroyed with an earlier scene so the list does not grow.
+		for(int i=LocalizedAssets.Count-1; i>=0; i--)
+			if(!(GameObject)LocalizedAssets[i]) LocalizedAssets.RemoveAt(i);
 		LocalizedAssets.Add(asset);	
 	}
 	
