@@ -29,9 +29,9 @@ public abstract class LocalizedAsset : MonoBehaviour {
 			LocalizationManager.curLanguage = "zh";
 		
 		//拼接出可用地址
-		string aseetPath = combineAssetPath (assetName, LocalizationManager.curLanguage);
+		string assetPath = combineAssetPath (assetName, LocalizationManager.curLanguage);
 		
-		tex = (Texture)Resources.Load(aseetPath);
+		tex = (Texture)Resources.Load(assetPath);
 		
 		return tex;
 	}
