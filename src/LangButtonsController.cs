@@ -7,12 +7,11 @@ public class LangButtonsController : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Highlights this button as selected when its language is already the current one; btnName ==
-	/// 0 is btnLangChinese, the first enum value.
+	/// Highlights this button as selected when its language is already the current one.
 	/// </summary>
 	void Start() {
 		
-		if( (LocalizationManager.curLanguage == "zh" && btnName == 0) ||
+		if( (LocalizationManager.curLanguage == "zh" && btnName == DefButtons.btnLangChinese) ||
 			(LocalizationManager.curLanguage == "en" && btnName == DefButtons.btnLangEnglish) ) {
 			
 			this.gameObject.SendMessage("fncSetButtonState", "Selected");
