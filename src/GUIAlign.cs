@@ -87,7 +87,7 @@ public class GUIAlign : MonoBehaviour {
 	void SetTextAlign() {
 		
 		GUIText text = GetComponent(typeof(GUIText)) as GUIText;
-		Vector2 pos = guiText.pixelOffset;
+		Vector2 pos = text.pixelOffset;
 		
 		
 		switch( alignDirectionH ) {

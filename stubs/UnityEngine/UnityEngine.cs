@@ -25,7 +25,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject;
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public GUIText guiText { get { return (GUIText)GetComponent(typeof(GUIText)); } }
 		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent (string type) { return gameObject.GetComponent(type); }
 	}
