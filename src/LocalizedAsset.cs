@@ -73,8 +73,6 @@ public class LocalizedMaterialAsset : LocalizedAsset {
 	//复写 - 加载当前资源
 	public override void LoadAssets () {
 			
-			MeshRenderer asset = (MeshRenderer)this.gameObject.GetComponent("MeshRenderer");
-			
 			//主贴图
 			if(this.guiTexture != null ) {
 				this.guiTexture.texture = TranslateAsset(this.guiTexture.texture.name);	

@@ -30,7 +30,6 @@ namespace UnityEngine {
 	}
 	
 	public class MonoBehaviour : Component {}
-	public class MeshRenderer : Component {}
 	public class GUITexture : Component { public Rect pixelInset; public Texture texture; }
 	public class GUIText : Component { public Vector2 pixelOffset; }
 	
