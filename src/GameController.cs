@@ -7,7 +7,7 @@ public class GameController : MonoBehaviour {
 		Resolution sysR = Screen.currentResolution;
 		
 		// Screens up to 1024x768 run full screen; larger ones stay windowed.
-		if ((sysR.width <= 1024) && (Screen.currentResolution.height <= 768)) {
+		if ((sysR.width <= 1024) && (sysR.height <= 768)) {
 			Screen.fullScreen = true;
 		} else {
 			Screen.fullScreen = false;
