@@ -34,9 +34,9 @@ public class ButtonsController : MonoBehaviour {
 			GameObject btnYes = GameObject.Find("btnYes");
 			GameObject btnNo = GameObject.Find("btnNo");
 			
-			( bg.guiTexture ).pixelInset = new Rect(Screen.width/2 - 380/2, Screen.height/2 - 181/2, 380, 181);
-			( btnYes.guiTexture ).pixelInset = new Rect(Screen.width/2 - 380/2 + 50, Screen.height/2 - 70, 138, 58);
-			( btnNo.guiTexture ).pixelInset = new Rect(Screen.width/2 - 380/2 + 200, Screen.height/2 - 70, 138, 58);
+			bg.guiTexture.pixelInset = new Rect(Screen.width/2 - 380/2, Screen.height/2 - 181/2, 380, 181);
+			btnYes.guiTexture.pixelInset = new Rect(Screen.width/2 - 380/2 + 50, Screen.height/2 - 70, 138, 58);
+			btnNo.guiTexture.pixelInset = new Rect(Screen.width/2 - 380/2 + 200, Screen.height/2 - 70, 138, 58);
 			break;
 			
 		case (DefButtons.btnNo):

@@ -16,7 +16,7 @@ public class GameController : MonoBehaviour {
 		
 		// Places the 36x36 info icon 50 pixels from the top-right corner.
 		GameObject icon = GameObject.Find("GUIInfoIcon");
-		( icon.guiTexture ).pixelInset = new Rect(Screen.width - 50, Screen.height - 50, 36, 36);
+		icon.guiTexture.pixelInset = new Rect(Screen.width - 50, Screen.height - 50, 36, 36);
 		
 	}
 	
